@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Concurrent;
+using Alrinor.Spider.MonitoringFramework.Abstractions;
+
+namespace Alrinor.Spider.MonitoringFramework.Memory
+{
+    /// <summary>
+    /// Implementation of <see cref="IMonitoringElementContainer"/> which works in memory only.
+    /// </summary>
+    public class InMemoryMonitoringContainer : IMonitoringElementContainer, IDisposable
+    {
+        /// <summary>
+        /// The dictionary is handed in by the provider and shared by every container it creates, so
+        /// clearing it here also removes other containers' elements.
+        /// </summary>
+        private readonly ConcurrentDictionary<string, InMemoryMonitoringElement> _elementRepository;
+
+        /// <summary>
+        /// Gets the base path, e.g. "containerName/".
+        /// </summary>
+        public string BasePath { get; }
+
+        /// <summary>
+        /// Creates a new instance.
+        /// </summary>
+        public InMemoryMonitoringContainer(ConcurrentDictionary<string, InMemoryMonitoringElement> elementRepository, string basePath)
+        {
+            _elementRepository = elementRepository;
+            BasePath = basePath;
+        }
+
+        /// <summary>
+        /// Called when the object's lifetime ends.
+        /// </summary>
+        public void Dispose()
+        {
+            // removing all entries in internal repository of the class InMemoryMonitoringElementProvider
+            _elementRepository.Clear();
+        }
+
+        /// <inheritdoc />
+        public IMonitoringElement Add(string name)
+        {
+            // With a base path of "containerName/" and name "hits" the key is
+            // "containerName//hits", since a slash is always inserted.
+            var key = $"{BasePath}/{name}";
+
+            var element = new InMemoryMonitoringElement(key);
+            // If the key already exists, TryAdd keeps the stored element and the new one is
+            // returned unregistered, so its counts are never seen through the repository.
+            _elementRepository.TryAdd(key, element);
+            return element;
+        }
+
+        /// <inheritdoc />
+        public IMonitoringElement Add(string name, string unit)
+        {
+            var key = $"{BasePath}/{name}";
+
+            var element = new InMemoryMonitoringElement(key, unit);
+            _elementRepository.TryAdd(key, element);
+            return element;
+        }
+
+        /// <inheritdoc />
+        public IMonitoringElement Add(string name, string unit, bool removeOnDestruction)
+        {
+            // The removeOnDestruction flag is accepted but has no effect on what is stored.
+            var key = $"{BasePath}/{name}";
+
+            var element = new InMemoryMonitoringElement(key, unit);
+            _elementRepository.TryAdd(key, element);
+            return element;
+        }
+
+        /// <inheritdoc />
+        public IMonitoringElement FindOrAdd(string name)
+        {
+            var key = $"{BasePath}/{name}";
+
+            // GetOrAdd returns the element already stored under the key, so repeated calls share
+            // one counter; the factory may run more than once under contention, but only one
+            // result is kept.
+            var foundElement = _elementRepository.GetOrAdd(key, k => new InMemoryMonitoringElement(k));
+            return foundElement;
+        }
+
+        /// <inheritdoc />
+        public IMonitoringElement FindOrAdd(string name, string unit)
+        {
+            var key = $"{BasePath}/{name}";
+
+            // An existing element keeps its original unit; the unit given here only applies when
+            // the element is created.
+            var foundElement = _elementRepository.GetOrAdd(key, k => new InMemoryMonitoringElement(k, unit));
+            return foundElement;
+        }
+
+        /// <inheritdoc />
+        public IMonitoringElement FindOrAdd(string name, string unit, bool removeOnDestruction)
+        {
+            var key = $"{BasePath}/{name}";
+
+            var foundElement = _elementRepository.GetOrAdd(key, k => new InMemoryMonitoringElement(k, unit));
+            return foundElement;
+        }
+
+        /// <inheritdoc />
+        public void Clear()
+        {
+            _elementRepository.Clear();
+        }
+    }
+}

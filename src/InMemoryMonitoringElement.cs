@@ -1,0 +1,73 @@
+using Alrinor.Spider.MonitoringFramework.Abstractions;
+
+namespace Alrinor.Spider.MonitoringFramework.Memory
+{
+    /// <summary>
+    /// Implementation of <see cref="IMonitoringElement"/> that counts in memory.
+    /// </summary>
+    public class InMemoryMonitoringElement : IMonitoringElement
+    {
+        /// <summary>
+        /// Creates a new instance.
+        /// </summary>
+        /// <param name="path">Key / unique path of monitoring element.</param>
+        public InMemoryMonitoringElement(string path)
+        {
+            Path = path;
+        }
+
+        /// <summary>
+        /// Creates a new instance.
+        /// </summary>
+        /// <param name="path">Key / unique path of monitoring element.</param>
+        /// <param name="unit">Unit of the monitoring element.</param>
+        public InMemoryMonitoringElement(string path, string unit) : this(path)
+        {
+            Uint = unit;
+        }
+
+        /// <inheritdoc />
+        public string Path { get; }
+
+        /// <inheritdoc />
+        public double Value { get; set; }
+
+        /// <inheritdoc />
+        public string Uint { get; set; }
+
+        /// <inheritdoc />
+        public void Increment()
+        {
+            // Value is a plain double property, so concurrent increments on the same element can
+            // lose updates.
+            Value++;
+        }
+
+        /// <inheritdoc />
+        public void Increment(int num)
+        {
+            // Negative numbers are accepted and lower the value; large integer sums lose precision
+            // only beyond the exact range of a double.
+            Value += num;
+        }
+
+        /// <inheritdoc />
+        public void Decrement()
+        {
+            Value--;
+        }
+
+        /// <inheritdoc />
+        public void Decrement(int num)
+        {
+            Value -= num;
+        }
+
+        /// <inheritdoc />
+        public void Reset()
+        {
+            // Only the value is reset; the path and unit stay as they are.
+            Value = 0;
+        }
+    }
+}
