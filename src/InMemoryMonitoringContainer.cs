@@ -41,9 +41,7 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         /// <inheritdoc />
         public IMonitoringElement Add(string name)
         {
-            // With a base path of "containerName/" and name "hits" the key is
-            // "containerName//hits", since a slash is always inserted.
-            var key = $"{BasePath}/{name}";
+            var key = $"{BasePath}{name}";
 
             var element = new InMemoryMonitoringElement(key);
             // If the key already exists, TryAdd keeps the stored element and the new one is
@@ -55,7 +53,7 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         /// <inheritdoc />
         public IMonitoringElement Add(string name, string unit)
         {
-            var key = $"{BasePath}/{name}";
+            var key = $"{BasePath}{name}";
 
             var element = new InMemoryMonitoringElement(key, unit);
             _elementRepository.TryAdd(key, element);
@@ -66,7 +64,7 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         public IMonitoringElement Add(string name, string unit, bool removeOnDestruction)
         {
             // The removeOnDestruction flag is accepted but has no effect on what is stored.
-            var key = $"{BasePath}/{name}";
+            var key = $"{BasePath}{name}";
 
             var element = new InMemoryMonitoringElement(key, unit);
             _elementRepository.TryAdd(key, element);
@@ -76,7 +74,7 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         /// <inheritdoc />
         public IMonitoringElement FindOrAdd(string name)
         {
-            var key = $"{BasePath}/{name}";
+            var key = $"{BasePath}{name}";
 
             // GetOrAdd returns the element already stored under the key, so repeated calls share
             // one counter; the factory may run more than once under contention, but only one
@@ -88,7 +86,7 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         /// <inheritdoc />
         public IMonitoringElement FindOrAdd(string name, string unit)
         {
-            var key = $"{BasePath}/{name}";
+            var key = $"{BasePath}{name}";
 
             // An existing element keeps its original unit; the unit given here only applies when
             // the element is created.
@@ -99,7 +97,7 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         /// <inheritdoc />
         public IMonitoringElement FindOrAdd(string name, string unit, bool removeOnDestruction)
         {
-            var key = $"{BasePath}/{name}";
+            var key = $"{BasePath}{name}";
 
             var foundElement = _elementRepository.GetOrAdd(key, k => new InMemoryMonitoringElement(k, unit));
             return foundElement;

@@ -58,6 +58,7 @@ namespace Alrinor.Spider.MonitoringFramework.Tests
             Assert.Null(pages.Uint);
             Assert.Equal("B", bytes.Uint);
             Assert.Equal("count", errors.Uint);
+            Assert.Equal("crawler/pages", pages.Path);
             Assert.Same(pages, container.FindOrAdd("pages"));
             Assert.Same(bytes, container.FindOrAdd("bytes"));
             Assert.Same(errors, container.FindOrAdd("errors"));
@@ -79,6 +80,7 @@ namespace Alrinor.Spider.MonitoringFramework.Tests
             pages.Increment();
             Assert.Equal(3, pages.Value);
             Assert.Equal("pages", pages.Uint);
+            Assert.Equal("crawler/pages", pages.Path);
         }
 
         /// <summary>
