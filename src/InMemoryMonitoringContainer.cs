@@ -11,7 +11,7 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
     {
         /// <summary>
         /// The dictionary is handed in by the provider and shared by every container it creates, so
-        /// clearing it here also removes other containers' elements.
+        /// clearing here removes only the keys under this container's base path.
         /// </summary>
         private readonly ConcurrentDictionary<string, InMemoryMonitoringElement> _elementRepository;
 
@@ -34,8 +34,8 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         /// </summary>
         public void Dispose()
         {
-            // removing all entries in internal repository of the class InMemoryMonitoringElementProvider
-            _elementRepository.Clear();
+            // removing this container's entries in internal repository of the class InMemoryMonitoringElementProvider
+            Clear();
         }
 
         /// <inheritdoc />
@@ -44,9 +44,9 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
             var key = $"{BasePath}{name}";
 
             var element = new InMemoryMonitoringElement(key);
-            // If the key already exists, TryAdd keeps the stored element and the new one is
-            // returned unregistered, so its counts are never seen through the repository.
-            _elementRepository.TryAdd(key, element);
+            // If the key already exists, the stored element is returned, so its counts are the ones
+            // seen through the repository.
+            element = _elementRepository.GetOrAdd(key, element);
             return element;
         }
 
@@ -56,7 +56,7 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
             var key = $"{BasePath}{name}";
 
             var element = new InMemoryMonitoringElement(key, unit);
-            _elementRepository.TryAdd(key, element);
+            element = _elementRepository.GetOrAdd(key, element);
             return element;
         }
 
@@ -67,7 +67,7 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
             var key = $"{BasePath}{name}";
 
             var element = new InMemoryMonitoringElement(key, unit);
-            _elementRepository.TryAdd(key, element);
+            element = _elementRepository.GetOrAdd(key, element);
             return element;
         }
 
@@ -106,7 +106,13 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         /// <inheritdoc />
         public void Clear()
         {
-            _elementRepository.Clear();
+            foreach (var key in _elementRepository.Keys)
+            {
+                if (key.StartsWith(BasePath, StringComparison.Ordinal))
+                {
+                    _elementRepository.TryRemove(key, out _);
+                }
+            }
         }
     }
 }

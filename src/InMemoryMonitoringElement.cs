@@ -8,6 +8,11 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
     public class InMemoryMonitoringElement : IMonitoringElement
     {
         /// <summary>
+        /// Guards the counting so that concurrent changes of the value are not lost.
+        /// </summary>
+        private readonly object _sync = new object();
+
+        /// <summary>
         /// Creates a new instance.
         /// </summary>
         /// <param name="path">Key / unique path of monitoring element.</param>
@@ -39,8 +44,11 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         public void Increment()
         {
             // Value is a plain double property, so concurrent increments on the same element can
-            // lose updates.
-            Value++;
+            // lose updates without the lock.
+            lock (_sync)
+            {
+                Value++;
+            }
         }
 
         /// <inheritdoc />
@@ -48,26 +56,38 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         {
             // Negative numbers are accepted and lower the value; large integer sums lose precision
             // only beyond the exact range of a double.
-            Value += num;
+            lock (_sync)
+            {
+                Value += num;
+            }
         }
 
         /// <inheritdoc />
         public void Decrement()
         {
-            Value--;
+            lock (_sync)
+            {
+                Value--;
+            }
         }
 
         /// <inheritdoc />
         public void Decrement(int num)
         {
-            Value -= num;
+            lock (_sync)
+            {
+                Value -= num;
+            }
         }
 
         /// <inheritdoc />
         public void Reset()
         {
             // Only the value is reset; the path and unit stay as they are.
-            Value = 0;
+            lock (_sync)
+            {
+                Value = 0;
+            }
         }
     }
 }

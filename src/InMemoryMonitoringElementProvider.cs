@@ -17,7 +17,7 @@ namespace Alrinor.Spider.MonitoringFramework.Memory
         public IMonitoringElementContainer CreateContainer(string basePath)
         {
             // Every container gets the same dictionary, so keys from different base paths live
-            // side by side and clearing anywhere empties all of them.
+            // side by side; a container's Clear and Dispose remove only its own base path.
             return new InMemoryMonitoringContainer(_elements, basePath);
         }
 

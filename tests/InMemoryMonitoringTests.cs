@@ -63,8 +63,7 @@ namespace Alrinor.Spider.MonitoringFramework.Tests
             Assert.Same(bytes, container.FindOrAdd("bytes"));
             Assert.Same(errors, container.FindOrAdd("errors"));
 
-            container.Add("pages", "other");
-            Assert.Same(pages, container.FindOrAdd("pages"));
+            Assert.Same(pages, container.Add("pages", "other"));
         }
 
         /// <summary>
@@ -100,21 +99,24 @@ namespace Alrinor.Spider.MonitoringFramework.Tests
         }
 
         /// <summary>
-        /// Clear and Dispose of one container empty the store of every container.
+        /// Clear and Dispose of one container remove its elements and keep those of other containers.
         /// </summary>
         [Fact]
-        public void ClearAndDisposeEmptyTheStoreOfEveryContainer()
+        public void ClearAndDisposeRemoveOnlyTheirOwnElements()
         {
             var provider = new InMemoryMonitoringElementProvider();
             var crawler = provider.CreateContainer("crawler/");
             var parser = provider.CreateContainer("parser/");
             var pages = parser.FindOrAdd("pages");
+            var crawled = crawler.FindOrAdd("pages");
             crawler.Clear();
-            Assert.NotSame(pages, parser.FindOrAdd("pages"));
+            Assert.Same(pages, parser.FindOrAdd("pages"));
+            Assert.NotSame(crawled, crawler.FindOrAdd("pages"));
 
-            pages = parser.FindOrAdd("pages");
+            crawled = crawler.FindOrAdd("pages");
             ((IDisposable)crawler).Dispose();
-            Assert.NotSame(pages, parser.FindOrAdd("pages"));
+            Assert.Same(pages, parser.FindOrAdd("pages"));
+            Assert.NotSame(crawled, crawler.FindOrAdd("pages"));
         }
     }
 }
